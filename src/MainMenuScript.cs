@@ -1041,7 +1041,7 @@ instructionScreen.SetActive(false);
 			selectedLevel++;
 			if (selectedLevel == levelScreens.Length)
 			{
-				
+				selectedLevel = levelScreens.Length - 1;
 			}
 			levelScreenPlaceholder.sprite = levelScreens[selectedLevel];
 			ChangeRightArrowGraphic();
@@ -1201,6 +1201,10 @@ instructionScreen.SetActive(false);
         {
             AddGold(50000);
         }
+    }
+    private void OnDestroy()
+    {
+        Unibiller.onPurchaseCompleteEvent -= onPurchased;
     }
     public static void AddGold(int amount)
     {
