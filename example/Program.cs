@@ -53,7 +53,7 @@ public static class Program
             scripts.SendMessage(name, int.Parse(argument));
     }
 
-    // What the screen shows: each object shown or hidden, each text and each image's sprite.
+    // What the screen shows: each object shown or hidden, each text, each image's sprite and each sound's volume.
     static Dictionary<object, string> Screen()
     {
         var screen = new Dictionary<object, string>();
@@ -64,6 +64,8 @@ public static class Program
             if (text != null) screen[text] = gameObject.name + ": " + text.text;
             var image = gameObject.GetComponent<Image>();
             if (image != null && image.sprite != null) screen[image] = gameObject.name + ": " + image.sprite.name;
+            var audio = gameObject.GetComponent<AudioSource>();
+            if (audio != null) screen[audio] = gameObject.name + ": volume " + audio.volume;
         }
         return screen;
     }

@@ -66,10 +66,10 @@ public class MenuTests
         Press("LoadLevel");
         Press("wait 2");
         Press("MainMenuPressed");
-        Unibiller.MarkPaidForTest("gold30k");
-        Press("buyButtonTWO");
-        Assert.Equal("30100", Text("MainMenuPoints"));
-        Assert.Equal(30100, PlayerPrefs.GetInt("scores"));
+        Unibiller.MarkPaidForTest("gold10k");
+        Press("buyButtonone");
+        Assert.Equal("10100", Text("MainMenuPoints"));
+        Assert.Equal(10100, PlayerPrefs.GetInt("scores"));
     }
 
     [Fact]
