@@ -133,8 +133,6 @@ namespace UnityEngine
             Engine.Objects.Add(this);
         }
 
-        public GameObject gameObject { get { return this; } }
-
         public void SetActive(bool value)
         {
             if (value == activeSelf) return;
