@@ -22,16 +22,22 @@ public static class Program
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length == 0) continue;
             before = Screen();
-            Run(words[0], words.Length > 1 ? words[1] : null);
-            Engine.Frame();
+            Press(line);
             PrintChanges(before);
         }
     }
 
-    public static void Run(string name, string argument)
+    // One input line, then one frame; a blank line does nothing.
+    public static void Press(string line)
+    {
+        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return;
+        Run(words[0], words.Length > 1 ? words[1] : null);
+        Engine.Frame();
+    }
+
+    static void Run(string name, string argument)
     {
         var scripts = Scenes.ScriptObject;
         if (name == "wait")

@@ -21,7 +21,7 @@ namespace UnityEngine
         internal static float clock;
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
 
-        // Forgets every object and the clock, and loads scene 0 on the next frame.
+        // Forgets every object and the clock, and runs a first frame, which loads scene 0.
         public static void Start(Action[] scenes)
         {
             foreach (var gameObject in Objects.ToList()) Destroy(gameObject);

@@ -34,9 +34,7 @@ static class Play
 
     public static void Press(string line)
     {
-        var words = line.Split(' ');
-        Program.Run(words[0], words.Length > 1 ? words[1] : null);
-        Engine.Frame();
+        Program.Press(line);
     }
 
     public static MainMenuScript Menu { get { return Scenes.ScriptObject.GetComponent<MainMenuScript>(); } }
