@@ -148,7 +148,9 @@ public class GameManager : MonoBehaviour {
 
 	public void Restart()
 	{
-		admobObject.SendMessage ("ShowAdmobInterstitial");
+		if (admobObject != null) {
+			admobObject.SendMessage ("ShowAdmobInterstitial");
+		}
 		Time.timeScale = 1;
 		stats.DestroyInstance ();
         Application.LoadLevel(Application.loadedLevel);

@@ -194,6 +194,9 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 	{
 		Debug.Log ("Request Admob Interstitial");
 	string adUnitId = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
+		if (interstitial != null) {
+			interstitial.Destroy ();
+		}
 		interstitial = new InterstitialAd (adUnitId);
 		
 		// Called when an ad request has successfully loaded.

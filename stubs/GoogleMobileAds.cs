@@ -59,6 +59,11 @@ namespace GoogleMobileAds.Api
             loaded = false;
             Debug.Log("AdMob: interstitial shown");
         }
+
+        public void Destroy()
+        {
+            loaded = false;
+        }
     }
 
     public class BannerView

@@ -96,6 +96,14 @@ public class RaceTests
         Press("wait 2");
         Press("MainMenuPressed");
         Assert.Equal(1, Application.loadedLevel);
+        GameObject.FindGameObjectWithTag("adsObject").SetActive(false);
+        Press("LoadLevel");
+        Press("wait 2");
+        Press("Pause");
+        Press("Restart");
+        Press("wait 1");
+        Assert.Equal(2, Application.loadedLevel);
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
