@@ -23,12 +23,12 @@ public class GameManager : MonoBehaviour {
 	public GameObject admobObject;
 	
 	public Text positionText;
-	public static int poinTs;
+	public static int points;
 	public Text PointsText;
 	public Text pointsinGame;
 	// Use this for initialization
 	void Start () {
-		poinTs = PlayerPrefs.GetInt ("scores");
+		points = PlayerPrefs.GetInt ("scores");
 
 		if (admobObject == null) {
 			admobObject = GameObject.FindGameObjectWithTag ("adsObject");
@@ -70,9 +70,9 @@ public class GameManager : MonoBehaviour {
 			if(stats.currentPositionInList<2)
 			{
 				NextlevelButton.SetActive(true);
-				poinTs = PlayerPrefs.GetInt ("scores");
-				poinTs+=500;
-				PlayerPrefs.SetInt ("scores", poinTs);
+				points = PlayerPrefs.GetInt ("scores");
+				points+=500;
+				PlayerPrefs.SetInt ("scores", points);
 				PlayerPrefs.Save();
                     if (PlayerPrefs.GetInt("CompletedLevels") < (Application.loadedLevel+1))
                     {
@@ -86,9 +86,9 @@ public class GameManager : MonoBehaviour {
 			else
 			{
 				ShowLevelFailedAd();
-				poinTs = PlayerPrefs.GetInt ("scores");
-				poinTs+=200;
-				PlayerPrefs.SetInt ("scores", poinTs);
+				points = PlayerPrefs.GetInt ("scores");
+				points+=200;
+				PlayerPrefs.SetInt ("scores", points);
 				PlayerPrefs.Save();
 			}
 			secondaryCanvas.SetActive (true);
@@ -197,7 +197,7 @@ public class GameManager : MonoBehaviour {
 
 	void texttopoint()
 	{
-		PointsText.text = poinTs.ToString();
-		pointsinGame.text = poinTs.ToString();
+		PointsText.text = points.ToString();
+		pointsinGame.text = points.ToString();
 	}
 }

@@ -113,7 +113,7 @@ public class MainMenuScript : MonoBehaviour {
         PurchasedcarstateTen = PlayerPrefs.GetInt("purchaseState10", 0);
         PurchasedcarstateEleven = PlayerPrefs.GetInt("purchaseState11", 0);
 
-        GameManager.poinTs = PlayerPrefs.GetInt("scores");
+        GameManager.points = PlayerPrefs.GetInt("scores");
         PlayerPrefs.Save();
         Unibiller.onPurchaseCompleteEvent += onPurchased;
 		ChangeRightArrowGraphic();
@@ -171,7 +171,7 @@ public class MainMenuScript : MonoBehaviour {
 	void Update ()
     {
         unlocked();
-        MenuScores = GameManager.poinTs;
+        MenuScores = GameManager.points;
         MainMenuPoints.text = MenuScores.ToString();
 
         if (music == null)
@@ -1210,30 +1210,30 @@ instructionScreen.SetActive(false);
     {
         
         MenuScores += amount;
-        GameManager.poinTs = MenuScores;
+        GameManager.points = MenuScores;
     }
 
    public void buyButtonone()
     {
         Unibiller.initiatePurchase("gold10k", string.Empty);
-        GameManager.poinTs = MenuScores;
-        PlayerPrefs.SetInt("scores", GameManager.poinTs);
+        GameManager.points = MenuScores;
+        PlayerPrefs.SetInt("scores", GameManager.points);
             PlayerPrefs.Save();
     }
    
      public void buyButtonTWO()
     {
         Unibiller.initiatePurchase("gold30k", string.Empty);
-        GameManager.poinTs = MenuScores;
-        PlayerPrefs.SetInt("scores", GameManager.poinTs); ;
+        GameManager.points = MenuScores;
+        PlayerPrefs.SetInt("scores", GameManager.points); ;
             PlayerPrefs.Save();
     }
      
    public void buyButtonThree()
     {
         Unibiller.initiatePurchase("gold50k", string.Empty);
-        GameManager.poinTs = MenuScores;
-        PlayerPrefs.SetInt("scores", GameManager.poinTs);
+        GameManager.points = MenuScores;
+        PlayerPrefs.SetInt("scores", GameManager.points);
             PlayerPrefs.Save();
     }
 
@@ -1244,8 +1244,8 @@ instructionScreen.SetActive(false);
 
            int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 1000;
-            GameManager.poinTs = MenuScores;
-            PlayerPrefs.SetInt("scores", GameManager.poinTs);
+            GameManager.points = MenuScores;
+            PlayerPrefs.SetInt("scores", GameManager.points);
            PlayerPrefs.SetInt("carPurchased", MenuScores);          
            PlayerPrefs.Save();
            PurchasedcarstateOne = 1;
@@ -1257,8 +1257,8 @@ instructionScreen.SetActive(false);
 
            int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 2000;
-           GameManager.poinTs = MenuScores;
-           PlayerPrefs.SetInt("scores", GameManager.poinTs);
+           GameManager.points = MenuScores;
+           PlayerPrefs.SetInt("scores", GameManager.points);
            PlayerPrefs.SetInt("carPurchased", MenuScores);
            PlayerPrefs.Save();
            PurchasedcarstateTwo = 1;
@@ -1271,8 +1271,8 @@ instructionScreen.SetActive(false);
        {
            int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 3500;
-           GameManager.poinTs = MenuScores;
-           PlayerPrefs.SetInt("scores", GameManager.poinTs);
+           GameManager.points = MenuScores;
+           PlayerPrefs.SetInt("scores", GameManager.points);
            PlayerPrefs.SetInt("carPurchased", MenuScores);
            PlayerPrefs.Save();
            Purchasedcarstatethree = 1;
@@ -1284,8 +1284,8 @@ instructionScreen.SetActive(false);
        {
            int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 6500;
-           GameManager.poinTs = MenuScores;
-           PlayerPrefs.SetInt("scores", GameManager.poinTs);
+           GameManager.points = MenuScores;
+           PlayerPrefs.SetInt("scores", GameManager.points);
            PlayerPrefs.SetInt("carPurchased", MenuScores);
            PlayerPrefs.Save();
            Purchasedcarstatefour = 1;
@@ -1297,8 +1297,8 @@ instructionScreen.SetActive(false);
        {
            int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 8000;
-           GameManager.poinTs = MenuScores;
-           PlayerPrefs.SetInt("scores", GameManager.poinTs);
+           GameManager.points = MenuScores;
+           PlayerPrefs.SetInt("scores", GameManager.points);
            PlayerPrefs.SetInt("carPurchased", MenuScores);
            PlayerPrefs.Save();
            Purchasedcarstatefive = 1;
@@ -1310,8 +1310,8 @@ instructionScreen.SetActive(false);
        {
            int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 10000;
-           GameManager.poinTs = MenuScores;
-           PlayerPrefs.SetInt("scores", GameManager.poinTs);
+           GameManager.points = MenuScores;
+           PlayerPrefs.SetInt("scores", GameManager.points);
            PlayerPrefs.SetInt("carPurchased", MenuScores);
            PlayerPrefs.Save();
            Purchasedcarstatesix = 1;
@@ -1323,8 +1323,8 @@ instructionScreen.SetActive(false);
        {
            int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 12000;
-           GameManager.poinTs = MenuScores;
-           PlayerPrefs.SetInt("scores", GameManager.poinTs);
+           GameManager.points = MenuScores;
+           PlayerPrefs.SetInt("scores", GameManager.points);
            PlayerPrefs.SetInt("carPurchased", MenuScores);
            PlayerPrefs.Save();
            Purchasedcarstateseven = 1;
@@ -1336,8 +1336,8 @@ instructionScreen.SetActive(false);
        {
            int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 15000;
-           GameManager.poinTs = MenuScores;
-           PlayerPrefs.SetInt("scores", GameManager.poinTs);
+           GameManager.points = MenuScores;
+           PlayerPrefs.SetInt("scores", GameManager.points);
            PlayerPrefs.SetInt("carPurchased", MenuScores);
            PlayerPrefs.Save();
            Purchasedcarstateeight = 1;
@@ -1348,8 +1348,8 @@ instructionScreen.SetActive(false);
        {
            int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 17000;
-           GameManager.poinTs = MenuScores;
-           PlayerPrefs.SetInt("scores", GameManager.poinTs);
+           GameManager.points = MenuScores;
+           PlayerPrefs.SetInt("scores", GameManager.points);
            PlayerPrefs.SetInt("carPurchased", MenuScores);
            PlayerPrefs.Save();
            Purchasedcarstatenine = 1;
@@ -1361,8 +1361,8 @@ instructionScreen.SetActive(false);
        {
            int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 18000;
-           GameManager.poinTs = MenuScores;
-           PlayerPrefs.SetInt("scores", GameManager.poinTs);
+           GameManager.points = MenuScores;
+           PlayerPrefs.SetInt("scores", GameManager.points);
            PlayerPrefs.SetInt("carPurchased", MenuScores);
            PlayerPrefs.Save();
            PurchasedcarstateTen = 1;
@@ -1374,8 +1374,8 @@ instructionScreen.SetActive(false);
        {
            int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 20000;
-           GameManager.poinTs = MenuScores;
-           PlayerPrefs.SetInt("scores", GameManager.poinTs);
+           GameManager.points = MenuScores;
+           PlayerPrefs.SetInt("scores", GameManager.points);
            PlayerPrefs.SetInt("carPurchased", MenuScores);
            PlayerPrefs.Save();
            PurchasedcarstateEleven = 1;
