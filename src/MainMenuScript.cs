@@ -1242,7 +1242,6 @@ instructionScreen.SetActive(false);
        if (selectedCar == 1 && MenuScores >= 1000 && PurchasedcarstateOne == 0)
        {
 
-           int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 1000;
             GameManager.points = MenuScores;
             PlayerPrefs.SetInt("scores", GameManager.points);
@@ -1255,7 +1254,6 @@ instructionScreen.SetActive(false);
        if (selectedCar == 2 && MenuScores >= 2000 && PurchasedcarstateTwo == 0)
        {
 
-           int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 2000;
            GameManager.points = MenuScores;
            PlayerPrefs.SetInt("scores", GameManager.points);
@@ -1269,7 +1267,6 @@ instructionScreen.SetActive(false);
 
        if (selectedCar == 3 && MenuScores >= 3500 && Purchasedcarstatethree == 0)
        {
-           int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 3500;
            GameManager.points = MenuScores;
            PlayerPrefs.SetInt("scores", GameManager.points);
@@ -1282,7 +1279,6 @@ instructionScreen.SetActive(false);
 
        if (selectedCar == 4 && MenuScores >= 6500 && Purchasedcarstatefour == 0)
        {
-           int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 6500;
            GameManager.points = MenuScores;
            PlayerPrefs.SetInt("scores", GameManager.points);
@@ -1295,7 +1291,6 @@ instructionScreen.SetActive(false);
 
        if (selectedCar == 5 && MenuScores >= 8000 && Purchasedcarstatefive == 0)
        {
-           int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 8000;
            GameManager.points = MenuScores;
            PlayerPrefs.SetInt("scores", GameManager.points);
@@ -1308,7 +1303,6 @@ instructionScreen.SetActive(false);
 
        if (selectedCar == 6 && MenuScores >= 10000 && Purchasedcarstatesix == 0)
        {
-           int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 10000;
            GameManager.points = MenuScores;
            PlayerPrefs.SetInt("scores", GameManager.points);
@@ -1321,7 +1315,6 @@ instructionScreen.SetActive(false);
 
        if (selectedCar == 7 && MenuScores >= 12000 && Purchasedcarstateseven == 0)
        {
-           int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 12000;
            GameManager.points = MenuScores;
            PlayerPrefs.SetInt("scores", GameManager.points);
@@ -1334,7 +1327,6 @@ instructionScreen.SetActive(false);
 
        if (selectedCar == 8 && MenuScores >= 15000 && Purchasedcarstateeight == 0)
        {
-           int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 15000;
            GameManager.points = MenuScores;
            PlayerPrefs.SetInt("scores", GameManager.points);
@@ -1346,7 +1338,6 @@ instructionScreen.SetActive(false);
        }
        if (selectedCar == 9 && MenuScores >= 17000 && Purchasedcarstatenine == 0)
        {
-           int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 17000;
            GameManager.points = MenuScores;
            PlayerPrefs.SetInt("scores", GameManager.points);
@@ -1359,7 +1350,6 @@ instructionScreen.SetActive(false);
 
        if (selectedCar == 10 && MenuScores >= 18000 && PurchasedcarstateTen == 0)
        {
-           int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 18000;
            GameManager.points = MenuScores;
            PlayerPrefs.SetInt("scores", GameManager.points);
@@ -1372,7 +1362,6 @@ instructionScreen.SetActive(false);
 
        if (selectedCar == 11 && MenuScores >= 20000 && PurchasedcarstateEleven == 0)
        {
-           int scorevalue2 = PlayerPrefs.GetInt("carPurchased", MenuScores);
            MenuScores -= 20000;
            GameManager.points = MenuScores;
            PlayerPrefs.SetInt("scores", GameManager.points);
