@@ -5,7 +5,7 @@ using static Play;
 public class MenuTests
 {
     [Fact]
-    public void M1_OpeningTheMenuLoadsProgressAndShowsTheStartupAdOnlyOnFirstLaunch()
+    public void OpeningTheMenuLoadsProgressAndShowsTheStartupAdOnlyOnFirstLaunch()
     {
         Launch("scores=1500", "purchaseState=1");
         Assert.Equal("1500", Text("MainMenuPoints"));
@@ -23,7 +23,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M2_BrowsingWrapsAndShowsLockOrPlayButton()
+    public void BrowsingWrapsAndShowsLockOrPlayButton()
     {
         Launch("purchaseState=1");
         Press("LeftArrowPressed");
@@ -38,7 +38,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M3_BuyingACarTakesItsPriceOnlyWhenThePointsAreEnough()
+    public void BuyingACarTakesItsPriceOnlyWhenThePointsAreEnough()
     {
         Launch("scores=1500");
         Press("RightArrowPressed");
@@ -56,7 +56,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M4_GoldIsAddedOnlyForAPaidPurchaseAndOnceAfterARace()
+    public void GoldIsAddedOnlyForAPaidPurchaseAndOnceAfterARace()
     {
         Launch("scores=100");
         Press("buyButtonone");
@@ -73,7 +73,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M5_LevelChoiceStopsAtTheLastUnlockedLevelAndAtBothEnds()
+    public void LevelChoiceStopsAtTheLastUnlockedLevelAndAtBothEnds()
     {
         Launch();
         Press("RightArrowOnLevelPressed");
@@ -98,7 +98,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M6_ScreensChange()
+    public void ScreensChange()
     {
         Launch();
         Press("Instructionscrn");
@@ -108,7 +108,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M7_TheChosenControlsReachTheRace()
+    public void TheChosenControlsReachTheRace()
     {
         Launch();
         Press("SetControlsType 2");
@@ -119,7 +119,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M8_LoadLevelStartsTheChosenLevelWithTheChosenCarAfterTheDelay()
+    public void LoadLevelStartsTheChosenLevelWithTheChosenCarAfterTheDelay()
     {
         Launch("CompletedLevels=3", "purchaseState=1");
         Press("RightArrowOnLevelPressed");
@@ -136,7 +136,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M9_TheSliderSetsTheMusicVolume()
+    public void TheSliderSetsTheMusicVolume()
     {
         Launch();
         Press("musicVolume 0.4");
@@ -144,7 +144,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void M10_MenuAdButtonsReachTheAdsObjectAndStoreLinksOpen()
+    public void MenuAdButtonsReachTheAdsObjectAndStoreLinksOpen()
     {
         Launch();
         Press("ShowMoreGamesAd");

@@ -7,7 +7,7 @@ using static Play;
 public class RaceTests
 {
     [Fact]
-    public void R1_AfterThreeSecondsTheCarsGetControlAndTheTextsRun()
+    public void AfterThreeSecondsTheCarsGetControlAndTheTextsRun()
     {
         Launch("scores=700");
         Press("LoadLevel");
@@ -24,7 +24,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R2_WinningTheRaceGivesFirstPlaceRewards()
+    public void WinningTheRaceGivesFirstPlaceRewards()
     {
         LaunchRace("scores=100");
         Press("cross AICar0");
@@ -43,7 +43,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R2_FinishingBehindAnAICarGivesTheSmallerReward()
+    public void FinishingBehindAnAICarGivesTheSmallerReward()
     {
         LaunchRace("scores=100");
         Press("cross Car0");
@@ -59,7 +59,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R3_PauseStopsTheRaceClockAndResumeRestartsIt()
+    public void PauseStopsTheRaceClockAndResumeRestartsIt()
     {
         LaunchRace();
         Press("Pause");
@@ -73,7 +73,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R4_LeavingOrReplayingLoadsTheRightSceneWithFreshStats()
+    public void LeavingOrReplayingLoadsTheRightSceneWithFreshStats()
     {
         LaunchRace();
         Press("cross Car0");
@@ -107,7 +107,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void R5_RateOpensTheStorePage()
+    public void RateOpensTheStorePage()
     {
         LaunchRace();
         Press("RateApps");
@@ -115,7 +115,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void A1_TheAdsObjectLivesThroughLoadsWithItsAdsCached()
+    public void TheAdsObjectLivesThroughLoadsWithItsAdsCached()
     {
         Launch();
         var ads = GameObject.FindGameObjectWithTag("adsObject");
@@ -128,7 +128,7 @@ public class RaceTests
     }
 
     [Fact]
-    public void A2_AnAdByPlaceComesFromChartboostFirstThenUnityAds()
+    public void AnAdByPlaceComesFromChartboostFirstThenUnityAds()
     {
         Launch();
         var ads = GameObject.FindGameObjectWithTag("adsObject");
